@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SetSortingLayer : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+		// Needs a TrailRenderer on this object; it draws in "BallTrail" at order 0.
+		transform.
+		GetComponent<TrailRenderer>().
+		sortingLayerName = "BallTrail";
+		
+		transform.
+		GetComponent<TrailRenderer>().
+		sortingOrder = 0;
+	}
+}
