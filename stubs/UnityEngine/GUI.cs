@@ -2,6 +2,7 @@
 // records its controls in GUI.drawn, and the host presses a button or toggle by its text.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine {
 
@@ -33,7 +34,11 @@ namespace UnityEngine {
 			pressed = text;
 		}
 
+		/// <summary>
+		/// Rich-text tags are left out of the recorded text, as they are not shown.
+		/// </summary>
 		internal static bool Draw(string control, string text) {
+			text = Regex.Replace(text, "<[^>]*>", "");
 			drawn.Add(control + text);
 			if (pressed == text && (control.StartsWith("button") || control.StartsWith("toggle"))) {
 				pressed = null;

@@ -44,7 +44,8 @@ namespace UnityEngine {
 		}
 
 		public override string ToString() {
-			return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")";
+			// Adding 0 turns -0 into 0.
+			return "(" + (x + 0f).ToString("0.##") + ", " + (y + 0f).ToString("0.##") + ")";
 		}
 	}
 

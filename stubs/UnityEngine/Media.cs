@@ -30,13 +30,14 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Plays for the length of its clip.
+	/// Plays for the length of its clip. It is sampled after the scripts' Update, so it still
+	/// plays in the frame in which it ends.
 	/// </summary>
 	public class Animation : Component {
 		public AnimationClip clip;
 		private float end = float.NegativeInfinity;
 
-		public bool isPlaying { get { return Time.time < end; } }
+		public bool isPlaying { get { return Time.time - Time.deltaTime < end; } }
 
 		public void Play() {
 			end = Time.time + clip.length;
