@@ -112,7 +112,6 @@ public static class Play {
 	private static List<string> Frames(int count, Action input) {
 		Dictionary<GameObject, bool> wasActive = Engine.objects.ToDictionary(obj => obj, obj => obj.activeSelf);
 		string[] before = State();
-		Engine.outputs.Clear();
 		if (input != null) {
 			input();
 		}
@@ -130,6 +129,7 @@ public static class Play {
 		}
 		changes.AddRange(Engine.objects.Where(obj => !wasActive.ContainsKey(obj)).Select(obj => "new " + obj.name));
 		changes.AddRange(Engine.outputs.GroupBy(output => output).Select(group => group.Key + (group.Count() > 1 ? " x" + group.Count() : "")));
+		Engine.outputs.Clear();
 		return changes;
 	}
 

@@ -20,5 +20,17 @@ public class KickTests : Scene {
 		Assert.Contains("sound CrowdCheer", changes);
 		Assert.Contains("on Confetti1", changes);
 		Assert.Equal(1, Controller.GetCurrentScore());
+		Do("click 240 320");
+		Assert.Equal(2, Controller.GetCurrentScore());
+	}
+
+	[Fact]
+	public void NoPointForATapOffTheBallOrWhilePauseOrHelpStopsTime() {
+		Do("tap 240 500", "click 100 320");
+		Do("key P", "wait 1", "tap 240 320");
+		Do("key Escape");
+		Find("HelpX3").SetActive(true);
+		Do("tap 240 320");
+		Assert.Equal(0, Controller.GetCurrentScore());
 	}
 }

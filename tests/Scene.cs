@@ -15,6 +15,21 @@ public abstract class Scene {
 		Play.Start();
 	}
 
+	/// <summary>
+	/// Starts again with these prefs stored, as a later run would.
+	/// </summary>
+	protected static List<string> StartWith(params (string key, int value)[] prefs) {
+		Engine.Reset();
+		foreach ((string key, int value) pref in prefs) {
+			PlayerPrefs.SetInt(pref.key, pref.value);
+		}
+		return Play.Start();
+	}
+
+	protected static List<string> Kicks(int count) {
+		return Do(Enumerable.Repeat("tap 240 320", count).ToArray());
+	}
+
 	protected static List<string> Do(params string[] commands) {
 		return commands.SelectMany(Play.Do).ToList();
 	}
