@@ -51,17 +51,22 @@ public class PauseAndHelpTests : Scene {
 	}
 
 	[Fact]
-	public void TheMusicLevelStopsAtItsBounds() {
+	public void MusicAndSoundLevelsStopAtTheirBounds() {
 		Do("key P", "wait 1", "press MUSIC");
 		for (int i = 0; i < 12; i++) {
 			Do("press +");
 		}
-		// The level stops at 1.8: a step from there would pass 2.
+		// The levels stop at 1.8: a step from there would pass 2.
 		Assert.Equal(0.9f, Find("Music").audio.volume, 3);
 		for (int i = 0; i < 12; i++) {
 			Do("press -");
 		}
 		Assert.InRange(Find("Music").audio.volume, 0, 0.001f);
+		Do("press MUSIC", "press SOUND");
+		for (int i = 0; i < 12; i++) {
+			Do("press +");
+		}
+		Assert.Equal(1.8f, Find("Ground").audio.volume, 3);
 	}
 
 	[Fact]

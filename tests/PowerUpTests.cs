@@ -24,6 +24,7 @@ public class PowerUpTests : Scene {
 		Assert.Contains("particles BalloonPop", changes);
 		Assert.Contains("on " + powerUp, changes);
 		Assert.Contains("on Help" + powerUp, changes);
+		Assert.Contains("off Ball", Do("hit Bottom Ball"));
 	}
 
 	[Fact]
@@ -84,10 +85,10 @@ public class PowerUpTests : Scene {
 
 	[Fact]
 	public void TheSpringRisesFromTheBottomHeldOnXAndStretches() {
-		Find("Spring").transform.position = new Vector3(0.3f, 0);
 		Start("Spring");
-		Do("wait 1");
 		Transform spring = Find("Spring").transform;
+		spring.position = new Vector3(0.3f, spring.position.y);
+		Do("wait 1");
 		Assert.Equal(0, spring.position.x);
 		Assert.InRange(spring.position.y, -0.6f, -0.3f);
 		Assert.Equal((spring.position.y + 0.75f) * 2, spring.localScale.y, 2);

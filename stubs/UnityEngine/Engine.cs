@@ -37,6 +37,8 @@ namespace UnityEngine {
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.file = null;
 			GUI.skin = null;
+			GUI.drawn.Clear();
+			GUI.Press(null);
 		}
 
 		/// <summary>

@@ -163,11 +163,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		private static System.Random generator = new System.Random();
-
-		public static int seed {
-			set { generator = new System.Random(value); }
-		}
+		private static readonly System.Random generator = new System.Random();
 
 		/// <summary>
 		/// Both ends can come.
