@@ -38,7 +38,6 @@ namespace UnityEngine {
 			PlayerPrefs.file = null;
 			GUI.skin = null;
 			GUI.drawn.Clear();
-			GUI.Press(null);
 		}
 
 		/// <summary>
@@ -77,6 +76,7 @@ namespace UnityEngine {
 			}
 			GUI.drawn.Clear();
 			Send(scene, "OnGUI");
+			GUI.Press(null);
 			foreach (KeyValuePair<GameObject, float> destroy in destroys.ToArray()) {
 				if (Time.time >= destroy.Value) {
 					destroys.Remove(destroy);

@@ -28,7 +28,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The button or toggle with this text takes the press at its next draw.
+		/// The button or toggle with this text takes the press at its draw in the next OnGUI pass;
+		/// a press that no control takes there is dropped.
 		/// </summary>
 		public static void Press(string text) {
 			pressed = text;
