@@ -66,12 +66,12 @@ public static class Play {
 				input = () => GUI.Press(text);
 				break;
 			case "hit":
-				GameObject a = Active(words[1]), b = Active(words[2]);
+				Collider2D a = Body(words[1]), b = Body(words[2]);
 				input = () => Contact(a, b);
 				break;
 			case "leave":
-				GameObject area = Active(words[1]), leaving = Active(words[2]);
-				input = () => area.SendMessage("OnTriggerExit2D", leaving.GetComponent<Collider2D>());
+				Collider2D area = Body(words[1]), leaving = Body(words[2]);
+				input = () => area.gameObject.SendMessage("OnTriggerExit2D", leaving);
 				break;
 			case "move":
 				GameObject body = Active(words[1]);
@@ -87,10 +87,10 @@ public static class Play {
 				input = Application.Quit;
 				break;
 			default:
-				throw new FormatException();
+				throw new ArgumentException("commands are tap, swipe, click, key, tilt, press, hit, leave, move, wait and quit");
 			}
 		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
-			return new List<string> { "can't read '" + line + "': " + (e is FormatException ? "commands are tap, swipe, click, key, tilt, press, hit, leave, move, wait and quit" : e.Message) };
+			return new List<string> { "can't read '" + line + "': " + (e is IndexOutOfRangeException ? "a word is missing" : e.Message) };
 		}
 		return Frames(frames, input);
 	}
@@ -99,13 +99,11 @@ public static class Play {
 	/// The physics' part: a trigger contact if either collider is one, else a collision, sent to
 	/// both while they are active.
 	/// </summary>
-	private static void Contact(GameObject a, GameObject b) {
-		Collider2D colliderA = a.GetComponent<Collider2D>();
-		Collider2D colliderB = b.GetComponent<Collider2D>();
-		bool trigger = colliderA.isTrigger || colliderB.isTrigger;
-		a.SendMessage(trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? colliderB : new Collision2D(b));
-		if (b.activeInHierarchy) {
-			b.SendMessage(trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? colliderA : new Collision2D(a));
+	private static void Contact(Collider2D a, Collider2D b) {
+		bool trigger = a.isTrigger || b.isTrigger;
+		a.gameObject.SendMessage(trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? b : new Collision2D(b.gameObject));
+		if (b.gameObject.activeInHierarchy) {
+			b.gameObject.SendMessage(trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? a : new Collision2D(a.gameObject));
 		}
 	}
 
@@ -153,6 +151,14 @@ public static class Play {
 			throw new ArgumentException(name + " is not in play");
 		}
 		return obj;
+	}
+
+	private static Collider2D Body(string name) {
+		Collider2D collider = Active(name).GetComponent<Collider2D>();
+		if (collider == null) {
+			throw new ArgumentException(name + " has no collider");
+		}
+		return collider;
 	}
 
 	private static Vector2 Pixel(string[] words) {
