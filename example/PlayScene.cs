@@ -96,7 +96,7 @@ public static class PlayScene {
 		controller.hscoreEffect = highScoreEffect;
 		controller.tutorialHitBall = Help("HelpHitBall", GameConstants.HELP_BALL_PREF_KEY, "Hit the ball", "Tap the ball to kick it up.");
 
-		// The ground, the walls at the screen's edges and the goal posts.
+		// The menu icon, hidden while the ball is near it.
 		GameObject menuIcon = Make("MenuIcon", 0.45f, 0.85f);
 		menuIcon.tag = GameConstants.TAG_MENU_ICON;
 		menuIcon.AddComponent<CircleCollider2D>().radius = 0.06f;
@@ -106,6 +106,8 @@ public static class PlayScene {
 		near.nearDistanceThreshold = 0.3f;
 		near.menuSprite = menuIcon;
 		near.ball = ball;
+
+		// The ground, the walls at the screen's edges and the goal posts.
 		GameObject ground = Make("Ground", 0, -0.8f);
 		ground.AddComponent<ScaleToFillScreenWidth>();
 		PlayBounceSound bounce = Sounding<PlayBounceSound>(ground);
