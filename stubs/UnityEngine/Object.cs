@@ -184,7 +184,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		private static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+		private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 		internal bool enabledSent;
 		internal bool started;
 
@@ -209,7 +209,7 @@ namespace UnityEngine {
 		/// the frame goes on, as in the engine.
 		/// </summary>
 		internal void Send(string message, object value = null) {
-			string key = GetType().FullName + "." + message;
+			(Type, string) key = (GetType(), message);
 			MethodInfo method;
 			if (!messages.TryGetValue(key, out method)) {
 				method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
