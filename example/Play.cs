@@ -19,7 +19,7 @@ public static class Play {
 			Print(Do(line));
 		}
 		if (!Engine.quit) {
-			Application.Quit();
+			Print(Do("quit"));
 		}
 	}
 
@@ -116,7 +116,10 @@ public static class Play {
 		for (int i = 0; i < count && !Engine.quit; i++) {
 			Engine.Frame();
 		}
-		string[] after = State();
+		if (Engine.quit) {
+			wasActive.Clear();
+		}
+		string[] after = Engine.quit ? before : State();
 		List<string> changes = after.Where((state, i) => state != before[i]).ToList();
 		foreach (KeyValuePair<GameObject, bool> obj in wasActive) {
 			if (obj.Key == null) {

@@ -5,14 +5,13 @@ using Xunit;
 public class AdsAndSplashTests : Scene {
 
 	[Fact]
-	public void TheBannerIsRequestedAtTheTopAndGoesWithItsObject() {
+	public void TheBannerIsRequestedAtTheTopAndGoesAtQuit() {
 		Engine.Reset();
 		List<string> changes = Play.Start();
 		Assert.Contains("ad banner ios-banner-unit 320x50 Top", changes);
 		Assert.Contains("ad request test devices test-device extras color_bg=a0c3e8,color_bg_top=8ebeee,"
 			+ "color_border=a0c3e8,color_link=000000,color_text=626262,color_url=c31212", changes);
-		Object.Destroy(Find("AdBanner"));
-		changes = Do("wait 0.1");
+		changes = Do("quit");
 		Assert.Contains("ad hidden", changes);
 		Assert.Contains("ad destroyed", changes);
 	}

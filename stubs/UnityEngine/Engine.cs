@@ -107,7 +107,7 @@ namespace UnityEngine {
 			}
 		}
 
-		private static void Remove(GameObject obj) {
+		internal static void Remove(GameObject obj) {
 			if (obj.destroyed) {
 				return;
 			}
@@ -205,10 +205,12 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Sends OnApplicationQuit to every behaviour and ends the host's loop.
+		/// Sends OnApplicationQuit to every behaviour, destroys every object of the scene and
+		/// ends the host's loop.
 		/// </summary>
 		public static void Quit() {
 			Engine.Send(Engine.objects.ToArray(), "OnApplicationQuit");
+			Engine.objects.ToList().ForEach(Engine.Remove);
 			Engine.quit = true;
 		}
 	}
