@@ -48,8 +48,9 @@ public class EaseQuadEffect : MonoBehaviour {
 
 	float EaseInOutQuad (float t, float b, float c, float d)
 	{
-		// t is elapsed seconds, not normalised. With b 0 and c 1, t=0 gives -1, t=1 gives 0.5 and
-		// t=2 gives 1.
+		// t is elapsed seconds and d the duration: the value goes from b to b+c, slow at both ends.
+		t /= d/2;
+		if (t < 1) return c/2*t*t + b;
 		return -c/2 * ((--t)*(t-2) - 1) + b;
 
 	}
