@@ -13,9 +13,8 @@ public class ExecutePowerUp : MonoBehaviour {
 			
 			balloonGeneral.GetComponent<ParticleSystem>().transform.position = transform.position;
 			balloonGeneral.GetComponent<ParticleSystem>().Play();
-			// Rounding a float range gives the end indices half the chance of the middle ones.
-			// With 3 power-ups, 0 covers [0,0.5) and 1 covers [0.5,1.5).
-			powerUps[Mathf.RoundToInt(UnityEngine.Random.Range (0f,powerUps.Length-1))].SetActive (true);
+			// Each power-up has the same chance.
+			powerUps[UnityEngine.Random.Range (0,powerUps.Length)].SetActive (true);
 			
 			if (tutorial != null){
 				tutorial.SetActive(true); //show tutorial used for explanation

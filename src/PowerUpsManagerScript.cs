@@ -20,8 +20,8 @@ public class PowerUpsManagerScript : MonoBehaviour {
 		if (Time.time >= nextPowerUpTime)
 		{
 			nextPowerUpTime = Time.time + powerUpsInterval + Random.Range(0, randomRange);
-			// The rounded float gives an index from 0 to Length-1.
-			powerUpsObjects[Mathf.RoundToInt(Random.Range(0f, powerUpsObjects.Length-1))].SetActive(true);
+			// The int range gives an index from 0 to Length-1, each with the same chance.
+			powerUpsObjects[Random.Range(0, powerUpsObjects.Length)].SetActive(true);
 		}
 	}
 }
