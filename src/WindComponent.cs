@@ -55,7 +55,7 @@ public class WindComponent : MonoBehaviour
                 windAnimation.SetActive(false);
                 
                 //change wind direction
-                windForce = Vector2.Scale(windForce,new Vector2(-1,0));
+                windForce = Vector2.Scale(windForce,new Vector2(-1,-1));
             }
         }
     }
