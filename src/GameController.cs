@@ -39,7 +39,7 @@ public class GameController : MonoBehaviour {
 		if (SystemInfo.supportsAccelerometer) {
 			// Tilt steers sideways gravity while vertical gravity is kept: a tilt of 0.5 gives
 			// about 4.9.
-			Physics2D.gravity = new Vector3(Input.acceleration.x * 9.81f, Physics2D.gravity.y, 0);
+			Physics2D.gravity = new Vector3(Input.acceleration.x * GameConstants.GRAVITY, Physics2D.gravity.y, 0);
 		}
 	}
 
