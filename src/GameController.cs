@@ -50,8 +50,8 @@ public class GameController : MonoBehaviour {
 	void InitializeScore(){
 		currentScore = 0;
 		// PlayerPrefs.GetInt returns 0 for a missing key, so a first run starts from zero.
-		lastScore = PlayerPrefs.GetInt ("com.ralrora.footballtouches.lastScore");
-		highScore = PlayerPrefs.GetInt ("com.ralrora.footballtouches.highScore"); //should assume 0 when not exist
+		lastScore = PlayerPrefs.GetInt (GameConstants.LASTSCORE_PREF_KEY);
+		highScore = PlayerPrefs.GetInt (GameConstants.HIGHSCORE_PREF_KEY); //should assume 0 when not exist
 		
 		UpdateScoreText ();
 	}
@@ -104,7 +104,7 @@ public class GameController : MonoBehaviour {
 				hscoreEffectAppeared = true;
 				highScore = currentScore;
 				// Stored on every new record; the call at quit writes prefs to disk.
-				PlayerPrefs.SetInt ("com.ralrora.footballtouches.highScore", highScore);
+				PlayerPrefs.SetInt (GameConstants.HIGHSCORE_PREF_KEY, highScore);
 				levelManager.CheckLevelReached(); //each time they do a new score check for a level change
 			}
 		}
@@ -128,7 +128,7 @@ public class GameController : MonoBehaviour {
 		currentScore = 0;
 		
 		// Written even when unchanged.
-		PlayerPrefs.SetInt ("com.ralrora.footballtouches.lastScore", lastScore);
+		PlayerPrefs.SetInt (GameConstants.LASTSCORE_PREF_KEY, lastScore);
 		
 		UpdateScoreText ();
 	}

@@ -256,7 +256,7 @@ public class MyPauseMenu : MonoBehaviour
 			// Android opens the store page directly; other platforms go through a web page.
 			if (Application.platform == RuntimePlatform.Android)
 			{
-		    	Application.OpenURL("http://play.google.com/store/apps/details?id=com.ralrora.footballtouches");
+		    	Application.OpenURL("http://play.google.com/store/apps/details?id=" + GameConstants.PACKAGE_NAME);
 			}
 			else
 			{

@@ -54,9 +54,9 @@ public class TutorialsGUIObjects : MonoBehaviour {
 			}
 			
 			// Already seen: restore time and hide straight away.
-			if (PlayerPrefs.HasKey ("com.ralrora.footballtouches." + helpPrefsKey))
+			if (PlayerPrefs.HasKey (GameConstants.PACKAGE_NAME + "." + helpPrefsKey))
 			{
-				if (PlayerPrefs.GetInt("com.ralrora.footballtouches." + helpPrefsKey) > 0) 
+				if (PlayerPrefs.GetInt(GameConstants.PACKAGE_NAME + "." + helpPrefsKey) > 0) 
 				{
 					Time.timeScale = originalTimeScale;
 					gameObject.SetActive(false);
@@ -96,7 +96,7 @@ public class TutorialsGUIObjects : MonoBehaviour {
 		if (GUILayout.Button ("<size=22>Ok</size>")) 
 		{
 			// The flag is written before hiding, so the next enable skips the pop-up.
-			PlayerPrefs.SetInt("com.ralrora.footballtouches." + helpPrefsKey, 1);
+			PlayerPrefs.SetInt(GameConstants.PACKAGE_NAME + "." + helpPrefsKey, 1);
 			Time.timeScale = originalTimeScale;
 			gameObject.SetActive(false);
 		}
