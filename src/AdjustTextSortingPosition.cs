@@ -6,7 +6,7 @@ public class AdjustTextSortingPosition : MonoBehaviour {
 	void Start () {
 		// The Scoreboards sorting layer must exist, and order 2 draws above lower orders within
 		// it.
-		renderer.sortingLayerName = "Scoreboards";
+		renderer.sortingLayerName = GameConstants.LAYER_SCOREBOARD;
 		renderer.sortingOrder = 2;
 	}
 }

@@ -30,7 +30,7 @@ public class BallKicking : MonoBehaviour {
 	void Start () {
 		needsToBeKicked = false;
 
-		GameObject go = GameObject.FindWithTag("GameController");
+		GameObject go = GameObject.FindWithTag(GameConstants.TAG_GAME_CONTROLLER);
 
 		kickingEffectParticles = ballParticleSystem.GetComponent<ParticleSystem>();
 
@@ -122,7 +122,7 @@ public class BallKicking : MonoBehaviour {
 		// A zero-direction ray only tests the collider under the point.
 		RaycastHit2D hit = Physics2D.Raycast(basicMousePosition, Vector2.zero);
 		if (hit.collider != null) {
-			if (hit.transform.gameObject.tag == "Player"){
+			if (hit.transform.gameObject.tag == GameConstants.TAG_PLAYER){
 				// Kept relative to the ball centre so KickBallPhysically works on the offset. The
 				// z part is dropped when it becomes a Vector2.
 				locallyClickedPos = basicMousePosition - transform.position;

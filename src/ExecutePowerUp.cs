@@ -8,7 +8,7 @@ public class ExecutePowerUp : MonoBehaviour {
 	public GameObject tutorial;
 	
 	void OnTriggerEnter2D(Collider2D coll) {
-		if (coll.tag == "Player"){
+		if (coll.tag == GameConstants.TAG_PLAYER){
 			balloonGeneral.GetComponent<AudioSource>().Play();
 			
 			balloonGeneral.GetComponent<ParticleSystem>().transform.position = transform.position;

@@ -56,7 +56,7 @@ public class PauseWhenTouched : MonoBehaviour {
 		// A zero direction tests only the point itself. The icon needs a 2D collider and the
 		// MenuIcon tag.
 		RaycastHit2D hit = Physics2D.Raycast( (Vector2)worldLoc, Vector2.zero);
-		if( hit.collider != null && hit.transform.gameObject.tag == "MenuIcon" ){
+		if( hit.collider != null && hit.transform.gameObject.tag == GameConstants.TAG_MENU_ICON ){
 			Debug.Log( "Clicked the menuIcon" );
 			return true;
 		}

@@ -19,7 +19,7 @@ public class PlayBounceSound : MonoBehaviour {
 	{
 		inGameSoundLevel = 1.0f;
 		
-		GameObject gameControllerObject = GameObject.FindWithTag ("GameController");
+		GameObject gameControllerObject = GameObject.FindWithTag (GameConstants.TAG_GAME_CONTROLLER);
 		if (gameControllerObject != null)
 		{
 			myGameController = gameControllerObject.GetComponent<GameController>();

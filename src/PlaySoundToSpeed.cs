@@ -15,7 +15,7 @@ public class PlaySoundToSpeed : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D coll)
 	{
 		// Only objects tagged "Player" make a sound; other contacts are ignored.
-		if (coll.gameObject.tag == "Player")
+		if (coll.gameObject.tag == GameConstants.TAG_PLAYER)
 		{
 			if (audio.mute) 
 			{

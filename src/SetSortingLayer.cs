@@ -8,7 +8,7 @@ public class SetSortingLayer : MonoBehaviour {
 		// Needs a TrailRenderer on this object; it draws in "BallTrail" at order 0.
 		transform.
 		GetComponent<TrailRenderer>().
-		sortingLayerName = "BallTrail";
+		sortingLayerName = GameConstants.LAYER_BALLTRAIL;
 		
 		transform.
 		GetComponent<TrailRenderer>().
