@@ -17,9 +17,9 @@ public class DisableWhenBallNear : MonoBehaviour {
 	}
 
 	private bool ballIsNear(){
-		float distanceSquared = Vector3.Distance(transform.position, ball.transform.position);
-		// The threshold is a straight-line distance in world units, not squared.
-		if( distanceSquared < nearDistanceThreshold ){
+		float distance = Vector3.Distance(transform.position, ball.transform.position);
+		// The threshold is a straight-line distance in world units.
+		if( distance < nearDistanceThreshold ){
 
 			return true;
 		}
