@@ -45,17 +45,17 @@ public class PauseWhenTouched : MonoBehaviour {
 	private bool Clicked(){
 		if (Input.GetMouseButtonDown(0)) {
 			Debug.Log ("Clicked");
-			return TouchOrClickIsOnObject( (Vector2)Input.mousePosition );
+			return TouchOrClickIsOnObject( Input.mousePosition );
 		}
 		return false;
 	}
 
 	private bool TouchOrClickIsOnObject( Vector2 positionOfClickOrTouch  ){
-		Vector3 worldLoc = Camera.main.ScreenToWorldPoint( (Vector3)positionOfClickOrTouch );
+		Vector3 worldLoc = Camera.main.ScreenToWorldPoint( positionOfClickOrTouch );
 		
 		// A zero direction tests only the point itself. The icon needs a 2D collider and the
 		// MenuIcon tag.
-		RaycastHit2D hit = Physics2D.Raycast( (Vector2)worldLoc, Vector2.zero);
+		RaycastHit2D hit = Physics2D.Raycast( worldLoc, Vector2.zero);
 		if( hit.collider != null && hit.transform.gameObject.tag == GameConstants.TAG_MENU_ICON ){
 			Debug.Log( "Clicked the menuIcon" );
 			return true;
