@@ -66,8 +66,7 @@ public class WindComponent : MonoBehaviour
          {
               // Every collider in the list needs an attached Rigidbody2D. A body with two
               // colliders inside is pushed twice.
-              Rigidbody2D r =  objects[i].attachedRigidbody;    
-              r.AddForce(windForce); 
+              objects[i].attachedRigidbody.AddForce(windForce); 
          }            
     }
     
